@@ -159,8 +159,7 @@ public class GameOverPanel:PopupRoot
 	}
 	
 	/// <summary>
-	/// The high-score line is shown for both OVER checks; in PAUSE it is hidden unless the
-	/// max-score label still reads "0".
+	/// The high-score line is shown for both OVER checks; in PAUSE it is hidden.
 	/// </summary>
 	public void Show(GameOverPanelType type = GameOverPanelType.OVER){
 			BackGround.color = ThemeManager.Instance.getPopupBgColor ();
@@ -169,7 +168,7 @@ public class GameOverPanel:PopupRoot
 
 			ScoreLabel.text = Game.current.getLastScore () + string.Empty;
 
-			if (UIManager.Instance.lblMaxScore.text == "0") {
+			if (UIManager.Instance.lblMaxScore.text == "0" && type == GameOverPanelType.OVER) {
 				HighScoreLabel.text = "No Moves Left";
 				HighScoreLabel.gameObject.SetActive(true);
 			} else if (Game.current.getLastScore () >= PlayerPrefs.GetInt ("bestScore", 0) && type == GameOverPanelType.OVER) {
@@ -222,7 +221,7 @@ public class GameOverPanel:PopupRoot
 
 				// Each theme's button takes the other theme's colours, previewing the theme a tap
 				// would switch to.
-				if (ThemeManager.Instance.getSelectedTheme () == ThemeType.DAY) {
+				if (ThemeManager.Instance.getSelectedTheme () == ThemeManager.ThemeType.NONE) {
 					ThemeButton.defaultColor = ThemeManager.pauseMenuThemeButtonUpNightColor;
 					ThemeButton.hover = ThemeManager.pauseMenuThemeButtonUpNightColor;
 					ThemeButton.pressed = ThemeManager.pauseMenuThemeButtonDownNightColor;

@@ -71,7 +71,7 @@ public class MainMenuPanel:MonoBehaviour
 
 	public void updateThemeButton ()
 	{
-		if (ThemeManager.Instance.getSelectedTheme () == ThemeType.DAY) {
+		if (ThemeManager.Instance.getSelectedTheme () == ThemeManager.ThemeType.NONE) {
 			ThemeIcon.color = ThemeManager.themeButtonIconDayColor;
 		}
 		else{
