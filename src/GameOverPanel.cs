@@ -159,7 +159,7 @@ public class GameOverPanel:PopupRoot
 	}
 	
 	/// <summary>
-	/// The high-score line is shown for both OVER checks; in PAUSE it is hidden.
+	/// The high-score line is shown in OVER only; in PAUSE it is hidden.
 	/// </summary>
 	public void Show(GameOverPanelType type = GameOverPanelType.OVER){
 			BackGround.color = ThemeManager.Instance.getPopupBgColor ();
