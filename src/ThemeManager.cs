@@ -282,7 +282,7 @@ public class ThemeManager : MonoBehaviour
 	
 	    // FindGameObjectsWithTag only returns active objects, so decorations already hidden are
 	    // not found again on a later call.
-	    Object[] decorations = GameObject.FindGameObjectsWithTag("Decorations");
+	    GameObject[] decorations = GameObject.FindGameObjectsWithTag("Decorations");
 	    
 	    if(decorations.Length <= 0)
 	    {
@@ -354,13 +354,10 @@ public class ThemeManager : MonoBehaviour
         setColors();
     }
 
-    /// <summary>
-    /// Relies on NONE being 0 in the enum; reordering ThemeType would flip this toggle.
-    /// </summary>
     public void ChangeTheme()
     {
         // set opposite.
-        if ((int) getSelectedTheme() == 0)
+        if (getSelectedTheme() == ThemeType.NONE)
         {
             updateTheme(ThemeType.NIGHT);
         }
