@@ -191,10 +191,10 @@ public class GameOverPanel:PopupRoot
 			}else if (type == GameOverPanelType.PAUSE){
 			// Sound state is re-read from storage on pause so the icon matches a change made on
 			// the settings screen.
-			int SND_ENABLED = DB.getInt ("sndEnabled", 1);
+			int sndEnabled = DB.getInt ("sndEnabled", 1);
 			
-			setSFXIcon (SND_ENABLED == 0);
-			SettingsPanel.SND_ENABLED = SND_ENABLED == 1;
+			setSFXIcon (sndEnabled == 0);
+			SettingsPanel.SND_ENABLED = sndEnabled == 1;
 
 				ResumeButton.gameObject.SetActive (true);SFXButton.gameObject.SetActive (true);
 				ScoreButton.gameObject.SetActive(false);

@@ -36,10 +36,10 @@ public class SettingsPanel:MonoBehaviour
 	{
 
 		// Stored value 1 (the default) means on; 0 means off and shows the disabled icon.
-		int SND_ENABLED = DB.getInt ("sndEnabled", 1);
+		int sndEnabled = DB.getInt ("sndEnabled", 1);
 		
-		setSFXIcon (SND_ENABLED == 0);
-		SettingsPanel.SND_ENABLED = SND_ENABLED == 1;
+		setSFXIcon (sndEnabled == 0);
+		SND_ENABLED = sndEnabled == 1;
 
 
 		Background.width = UIManager.screenWidth;
