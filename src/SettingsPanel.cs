@@ -53,7 +53,7 @@ public class SettingsPanel:MonoBehaviour
 		EventDelegate.Add(btn_Close.onClick, new EventDelegate.Callback(onClose));
 
 		// The close button always starts hidden on this panel.
-		Instance.btn_Close.gameObject.SetActive (false);
+		btn_Close.gameObject.SetActive (false);
 
 		hideRestorePurchaseButton ();
 

@@ -64,7 +64,7 @@ public class TopPanel : MonoBehaviour {
 		// Shows the stored best score, 0 when none has been saved yet.
 		ScoreLabel.text = PlayerPrefs.GetInt("bestScore", 0) + string.Empty;  // update current score
 		// Starts at "full" until the life system reports a countdown through SetLifeTimerLabel.
-		Instance.LifeTimerLabel.text = "full";
+		LifeTimerLabel.text = "full";
 	}
 	
 	public void SetScore(int value)
