@@ -22,16 +22,17 @@ public class MainMenuPanel:MonoBehaviour
 	void Awake ()
 	{
 		Instance = this;
-		// k is a pixel offset for the friends menu top: 40 on retina, 18 otherwise, 14 under 480
-		// px wide.
-		int k = UIManager.Instance.IsRetina?40:18;
+		// A pixel offset for the friends menu top: 40 on retina, 18 otherwise, 14 under 480 px
+		// wide.
+		int friendsMenuOffset = UIManager.Instance.IsRetina?40:18;
 		if (UIManager.screenWidth < 480)
-			k = 14;
+			friendsMenuOffset = 14;
 
 		// Menu tops are derived from the Facebook button: its centre y plus or minus half its
-		// sprite height. Example: y 100, height 80 gives settings top 140 and friends top 60 + k.
+		// sprite height. Example: y 100, height 80 gives settings top 140 and friends top 60 plus
+		// the offset.
 		UIManager.Instance.SettingsMenuTopPosition = FacebookButton.transform.localPosition.y+FacebookButton.tweenTarget.GetComponent<UISprite>().height/2;
-		UIManager.Instance.FriendsMenuTopPosition = FacebookButton.transform.localPosition.y-FacebookButton.tweenTarget.GetComponent<UISprite>().height/2+k;
+		UIManager.Instance.FriendsMenuTopPosition = FacebookButton.transform.localPosition.y-FacebookButton.tweenTarget.GetComponent<UISprite>().height/2+friendsMenuOffset;
 	}
 
 	// Use this for initialization
