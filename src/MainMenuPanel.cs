@@ -106,7 +106,7 @@ public class MainMenuPanel:MonoBehaviour
 	{
 		// Any nonzero stored value counts as bound; unbound goes to the Facebook login item, bound
 		// to friends.
-		bool isFBbound = DB.getInt("facebookBound", 0) == 0?false:true;
+		bool isFBbound = DB.getInt("facebookBound", 0) != 0;
 		if (!isFBbound)
 		{
 			UIManager.Instance.OnMenuItemClicked(UIManager.ButtonType.FACEBOOK);
