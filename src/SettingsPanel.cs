@@ -18,14 +18,11 @@ public class SettingsPanel:MonoBehaviour
 	public UIButton btn_RestorePurchases;
 	public UISprite SFX_disabledIcon;
 	
-	private static CreditsPanel creditsPanel;
-	
 	public UISprite Background;
 
 	
 	private bool openTwitterWeb = false;
 	private bool openFBWeb = false;
-	private bool  leftApp = false;
 
 	void Awake(){
 		Instance = this;

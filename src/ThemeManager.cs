@@ -449,11 +449,6 @@ public class ThemeManager : MonoBehaviour
                 return "theme_night";
         }
     }
-    
-    private ThemeType getType()
-    {
-        return selectedTheme;
-    }
 
 	
 	/// <summary>
