@@ -513,7 +513,6 @@ public class ThemeManager : MonoBehaviour
 		MainMenuSettingsIcon.color = Colors["MainMenuSettingsIcon"];
 
 		SettingsMenuSFX.color = Colors["SettingsMenuIcon"];
-		SettingsMenuSFX.color = Colors["SettingsMenuIcon"];
 		SettingsMenuSFXDisabled.color = Colors["SettingsMenuSFXDisabledIcon"];
 		SettingsMenuMail.color = Colors["SettingsMenuIcon"];
 		SettingsMenuInfo.color = Colors["SettingsMenuIcon"];
