@@ -28,7 +28,7 @@ public class TopPanel : MonoBehaviour {
 	public UISprite ScoreIcon;
 
 	/// <summary>
-	/// The Life Indicater.
+	/// The Life Indicator.
 	/// </summary>
 	public UISprite LifeIcon;
 
