@@ -10,17 +10,17 @@ public class PopupRoot:MonoBehaviour
 	
 	public void Show(GameObject obj, bool isGamePaused = false)
 	{
-		int fromY = 0;
+		int toY = 0;
 
 		if (isGamePaused) {
-			fromY = UIManager.screenHeight/4;
+			toY = UIManager.screenHeight/4;
 		}
 
 		// UI_ENABLED goes true before the tween starts, and back to false only when the exit tween
 		// completes.
 		Container.gameObject.SetActive(true);
 		Game.UI_ENABLED = true;
-		LeanTween.moveLocalY(obj,fromY,0.4f).setEase(LeanTweenType.easeOutBack);
+		LeanTween.moveLocalY(obj,toY,0.4f).setEase(LeanTweenType.easeOutBack);
 	}
 	
 	public void Hide(GameObject obj)
